@@ -6,5 +6,7 @@ cd "$(dirname "$0")"
 mariadb-admin ping >/dev/null 2>&1 || service mariadb start
 mariadb -e "CREATE USER IF NOT EXISTS 'ocs'@'localhost' IDENTIFIED BY 'ocs';
 CREATE USER IF NOT EXISTS 'ocs'@'127.0.0.1' IDENTIFIED BY 'ocs';
-GRANT ALL ON ORCL.* TO 'ocs'@'localhost', 'ocs'@'127.0.0.1';"
+GRANT ALL ON ORCL.* TO 'ocs'@'localhost', 'ocs'@'127.0.0.1';
+GRANT ALL ON OCS.* TO 'ocs'@'localhost', 'ocs'@'127.0.0.1';
+GRANT ALL ON LabSpearITG.* TO 'ocs'@'localhost', 'ocs'@'127.0.0.1';"
 mariadb --default-character-set=utf8mb4 < ocs.sql
