@@ -14,11 +14,17 @@ namespace OCSResultSend.Tests
             return Guid.NewGuid().ToString("N").Substring(0, 12);
         }
 
+        static MySqlConnection Open(string database)
+        {
+            MySqlConnection cn = new MySqlConnection("Server=" + Server + ";User ID=ocs;Password=ocs;Database=" + database);
+            cn.Open();
+            return cn;
+        }
+
         public static int Execute(string database, string sql)
         {
-            using (MySqlConnection cn = new MySqlConnection("Server=" + Server + ";User ID=ocs;Password=ocs;Database=" + database))
+            using (MySqlConnection cn = Open(database))
             {
-                cn.Open();
                 return new MySqlCommand(sql, cn).ExecuteNonQuery();
             }
         }
@@ -26,9 +32,8 @@ namespace OCSResultSend.Tests
         // 한 행의 열들을 '|'로 이어 돌려준다 (NULL은 빈 문자열)
         public static string Row(string database, string sql)
         {
-            using (MySqlConnection cn = new MySqlConnection("Server=" + Server + ";User ID=ocs;Password=ocs;Database=" + database))
+            using (MySqlConnection cn = Open(database))
             {
-                cn.Open();
                 using (MySqlDataReader reader = new MySqlCommand(sql, cn).ExecuteReader())
                 {
                     if (!reader.Read())
