@@ -118,7 +118,7 @@ namespace OCSResultSend
                 iret = Convert.ToInt32(oleDbCmd.Parameters["@updatecount"].Value);
 
                 oleDbCn.Close();
-                return 1;
+                return iret;
 
             }
             catch (Exception e1)
@@ -137,6 +137,9 @@ namespace OCSResultSend
                 }
                 exec_sp = "";
                 exec_sp += " INSERT INTO LabSpearITG.dbo.FENBETO_LOG(execlog,returnval,execdate) VALUES(?,?,?)";
+
+                // 연결이 안 되었으면 로그를 남길 수 없다
+                if (oleDbCn.State != ConnectionState.Open) return iret;
 
                 // SQL문 구성 
                 oleDbCmd.Connection = oleDbCn;

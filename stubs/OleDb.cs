@@ -43,6 +43,11 @@ namespace System.Data.OleDb
         public string ConnectionString { get; set; }
         internal MySqlConnection mCn;
 
+        public ConnectionState State
+        {
+            get { return mCn == null ? ConnectionState.Closed : mCn.State; }
+        }
+
         public void Open()
         {
             DbConnectionStringBuilder settings = new DbConnectionStringBuilder();

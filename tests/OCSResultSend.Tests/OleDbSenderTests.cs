@@ -86,6 +86,20 @@ namespace OCSResultSend.Tests
         }
 
         [Fact]
+        public void UnknownReceiptGivesZero()
+        {
+            Assert.Equal(0, clsOCS_FILL.mssqlUpdate("20260801", "5.2", "img", "remark", "H", "3.5-5.0", "20260801-" + Db.Key(), "C001"));
+        }
+
+        [Fact]
+        public void FailedLoginGivesMinus99()
+        {
+            clsOCS_FILL.msServerPwd = "wrong";
+
+            Assert.Equal(-99, clsOCS_FILL.mssqlUpdate("20260801", "5.2", "img", "remark", "H", "3.5-5.0", "20260801-" + Db.Key(), "C001"));
+        }
+
+        [Fact]
         public void KseqWithoutDashIsLogged()
         {
             string key = Db.Key();
