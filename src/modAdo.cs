@@ -37,11 +37,11 @@ namespace OCSResultSend
 
                 #region SQL문
                 dataParam = new OleDbParameter("@receiptdate", OleDbType.VarChar);
-                dataParam.Value = rsKSEQ.Split(Convert.ToChar("-"))[0];
+                dataParam.Value = rsKSEQ.Split('-')[0];
                 oleDbCmd.Parameters.Add(dataParam);
 
                 dataParam = new OleDbParameter("@receiptnum", OleDbType.VarChar,30);
-                dataParam.Value = rsKSEQ.Split(Convert.ToChar("-"))[1];
+                dataParam.Value = rsKSEQ.Split('-')[1];
                 oleDbCmd.Parameters.Add(dataParam);
 
                 dataParam = new OleDbParameter("@labcode", OleDbType.VarChar,30);
